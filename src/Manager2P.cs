@@ -93,7 +93,6 @@ public class Manager2P : MonoBehaviour
 		{
 			Stanje[i] = -1;
 		}
-		Resetuj(1);
 		mat = new int[3][];
 		for(int i=0;i<3;i++){
 			mat[i]= new int[3];
@@ -105,6 +104,7 @@ public class Manager2P : MonoBehaviour
 			PrviIgrac = true;
 			Igrac1 = true;
 		}
+		Resetuj(1);
 	}
 
 
