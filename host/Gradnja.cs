@@ -22,10 +22,10 @@ namespace Igra
 			return go;
 		}
 
-		/// <summary>A button: in front at z -5, with a collider.</summary>
-		public static GameObject D(string ime, GameObject roditelj, float x, float y, float sx = 2, float sy = 1.5f)
+		/// <summary>A button: in front at z -5 unless told otherwise, with a collider.</summary>
+		public static GameObject D(string ime, GameObject roditelj, float x, float y, float sx = 2, float sy = 1.5f, float z = -5)
 		{
-			return O(ime, roditelj, x, y, -5, true, sx, sy);
+			return O(ime, roditelj, x, y, z, true, sx, sy);
 		}
 
 		/// <summary>An object with a TextMesh.</summary>

@@ -32,6 +32,29 @@ namespace Igra
 			D("1PL", gornjiMulti, 5.5f, 11.5f);
 			GameObject turnZnak = O("TurnZnak", gornjiMulti, 0, 9, -4);
 
+			Material linija = M("Linija"), pozadina = M("Pozadina"), selektor = M("Selektor");
+			Nadji("Pozadina").renderer.material = pozadina;
+			obelezi.renderer.material = selektor;
+			foreach (GameObject l in linije) l.renderer.material = linija;
+
+			// The theme menu: in front of the board, hidden by ThemeScript once it has set theme 1.
+			GameObject start = O("StartObject");
+			D("Teme", null, -5.5f, 11.5f);
+			GameObject meni = O("TemeMeni", null, 0, 0, -6);
+			O("TemePozadina", meni, 0, 0, -6, true, 15.36f, 25.6f);
+			GameObject[] teme = Enumerable.Range(1, 8).Select(i => D("Tema" + i, meni, (i - 1) % 2 * 6 - 3, 8 - (i - 1) / 2 * 4.5f, 4, 3, -7)).ToArray();
+			GameObject katanci = O("Katanci", meni, 0, 0, -8);
+			foreach (GameObject t in teme.Skip(2)) O("Katanac", katanci, t.transform.position.x, t.transform.position.y, -8);
+			GameObject dugmeUnlock = O("DugmeUnlock", meni, 0, -10, -7);
+			D("UnlockAll", dugmeUnlock, 0, -10, 6, 2, -7);
+			start.AddComponent<StartScript>().TemeMeni = meni;
+			ThemeScript ts = meni.AddComponent<ThemeScript>();
+			ts.StartObject = start; ts.DugmeUnlock = dugmeUnlock; ts.Katanci = katanci;
+			ts.Linije = linije.Select(l => l.transform).ToArray(); ts.Polja = polja.Select(p => p.transform).ToArray();
+			ts.Iks = iks; ts.Oks = oks; ts.Linija = linija; ts.Pozadina = pozadina; ts.Selektor = selektor;
+			O("Kupi").AddComponent<KupiScript>().TemeMeni = meni;
+			Telefon.Primaoci["KlikNaKupi"] = new KeyValuePair<string, string>("Kupi", "Greska");
+
 			GameObject single = O("Single");
 			GameObject multi = O("Multi", null, 0, 0, 0, false, 1, 1, false);
 			Manager m = single.AddComponent<Manager>();

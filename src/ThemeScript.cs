@@ -40,6 +40,7 @@ public class ThemeScript : MonoBehaviour
 	
 	void Otkljucaj ()
 	{
+		unlocked=true;
 		Katanci.SetActive(false);
 		DugmeUnlock.SetActive(false);
 	}
@@ -163,7 +164,7 @@ public class ThemeScript : MonoBehaviour
 				{
 					PromeniTemu(2);
 				}
-				// Themes 3 to 8 react only when the unlocked flag was set in Start.
+				// Themes 3 to 8 react only once the unlocked flag is set, in Start or by Otkljucaj.
 				if(u == "Tema3" && unlocked)
 				{
 					PromeniTemu(3);
