@@ -20,6 +20,7 @@ namespace Igra
 		public static readonly Dictionary<string, List<KeyValuePair<string, Action>>> Igre = new Dictionary<string, List<KeyValuePair<string, Action>>>
 		{
 			{ "IksOks", IksOks.Scene },
+			{ "Matematika", Matematika.Scene },
 		};
 
 		static Domacin()

@@ -143,6 +143,7 @@ public class PrviSkripta : MonoBehaviour
         }
         else
         {
+            VReklame = FindObjectOfType(typeof(VideoReklame)) as VideoReklame;
             Parser.SetActive(true);
         }
 

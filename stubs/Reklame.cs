@@ -49,7 +49,8 @@ public static class UnityAds
 	static bool ucitana, preskocice;
 	static string kljuc = "";
 
-	public static void setCampaignsAvailableDelegate(UnityAdsCampaignsAvailable d) { dostupne = d; }
+	/// <summary>The SDK reports a campaign that is already loaded once its delegate is set.</summary>
+	public static void setCampaignsAvailableDelegate(UnityAdsCampaignsAvailable d) { dostupne = d; if (ucitana) d(); }
 	public static void setCampaignsFetchFailedDelegate(UnityAdsCampaignsFetchFailed d) { }
 	public static void setShowDelegate(UnityAdsShow d) { prikazana = d; }
 	public static void setHideDelegate(UnityAdsHide d) { sklonjena = d; }

@@ -76,7 +76,7 @@ namespace UnityEngine
 			kadar++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			vreme += Time.deltaTime;
-			foreach (Action a in naPocetkuKadra.ToList()) { naPocetkuKadra.Remove(a); a(); }
+			foreach (Action a in naPocetkuKadra.ToList()) { naPocetkuKadra.Remove(a); Bezbedno(a); }
 			foreach (MonoBehaviour m in Ponasanja())
 			{
 				if (m.pokrenut || !m.enabled || m.unisten || !m.gameObject.activeInHierarchy) continue;
@@ -102,8 +102,23 @@ namespace UnityEngine
 		{
 			MethodInfo mi = m.GetType().GetMethod(metod, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (mi == null) return;
-			object r = mi.Invoke(m, null);
-			if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
+			Bezbedno(() =>
+			{
+				object r = mi.Invoke(m, null);
+				if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
+			});
+		}
+
+		/// <summary>As in Unity, an exception in a script is logged and the frame goes on.</summary>
+		static bool Bezbedno(Action a)
+		{
+			try { a(); return true; }
+			catch (Exception e)
+			{
+				while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+				Debug.LogError(e.GetType().Name + ": " + e.Message);
+				return false;
+			}
 		}
 
 		internal static Coroutine PokreniKorutinu(MonoBehaviour vlasnik, IEnumerator postupak)
@@ -133,7 +148,8 @@ namespace UnityEngine
 			k.kadar = kadar;
 			while (true)
 			{
-				if (!k.postupak.MoveNext()) { k.gotova = true; return; }
+				bool dalje = false;
+				if (!Bezbedno(() => dalje = k.postupak.MoveNext()) || !dalje) { k.gotova = true; return; }
 				k.ceka = k.postupak.Current;
 				WaitForSeconds w = k.ceka as WaitForSeconds;
 				if (w != null) k.budiU = vreme + w.sekunde;
@@ -162,8 +178,11 @@ namespace UnityEngine
 							.FirstOrDefault(x => x.Name == metod && x.GetParameters().Length == 1);
 					if (mi == null) continue;
 					primljeno = true;
-					object r = mi.Invoke(m, mi.GetParameters().Length == 0 ? null : new[] { vrednost });
-					if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
+					Bezbedno(() =>
+					{
+						object r = mi.Invoke(m, mi.GetParameters().Length == 0 ? null : new[] { vrednost });
+						if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
+					});
 				}
 			}
 			if (!primljeno && opcije == SendMessageOptions.RequireReceiver)
