@@ -21,6 +21,7 @@ namespace Igra
 		{
 			{ "IksOks", IksOks.Scene },
 			{ "Matematika", Matematika.Scene },
+			{ "Vocke", Vocke.Scene },
 		};
 
 		static Domacin()
@@ -101,6 +102,7 @@ namespace Igra
 					float dx = i == 0 ? 0 : ((i - 1) % 5 - 2) * 0.2f, dy = i == 0 ? 0 : ((i - 1) / 5 % 5 - 2) * 0.2f;
 					Vector3 ekran = Camera.main.WorldToScreenPoint(new Vector3(p.x + dx * Math.Abs(s.x), p.y + dy * Math.Abs(s.y), p.z));
 					RaycastHit hit;
+					if (ekran.x < 0 || ekran.x > Screen.width || ekran.y < 0 || ekran.y > Screen.height) continue;
 					if (!Physics.Raycast(Camera.main.ScreenPointToRay(ekran), out hit, 30) || hit.transform != go.transform) continue;
 					Input.Pritisni(ekran);
 					Motor.Kadar();
