@@ -87,6 +87,7 @@ namespace Igra
 		{
 			Motor.ZatraziScenu(ime);
 			Motor.Kadar();
+			Motor.Kadar();
 		}
 
 		public void Net(bool ima) { Telefon.ImaNet = ima; }

@@ -11,11 +11,11 @@ namespace Igra
 	{
 		public static readonly List<KeyValuePair<string, Action>> Scene = new List<KeyValuePair<string, Action>>
 		{
-			new KeyValuePair<string, Action>("Meni", () => { }),
+			new KeyValuePair<string, Action>("Meni", Meni),
 			new KeyValuePair<string, Action>("Fruit Match", Igra),
 			new KeyValuePair<string, Action>("Tutorial", Tutorial),
 			new KeyValuePair<string, Action>("Practice", Practice),
-			new KeyValuePair<string, Action>("Arapski", () => { }),
+			new KeyValuePair<string, Action>("Arapski", Arapski),
 		};
 
 		/// <summary>A piece: hidden renderer until the round shows it, with a collider and a material.</summary>
@@ -114,6 +114,38 @@ namespace Igra
 			t.Maske1 = O("Maske1", svi, 0, 2, -2);
 			t.Maske2 = O("Maske2", null, 0, 0, -2, false, 1, 1, false);
 			Popuni(t);
+		}
+
+		/// <summary>The screens that KontrolaEkrana switches; the no-internet screen (4) shows at start.</summary>
+		static void Meni()
+		{
+			O("Reklame").AddComponent<VideoReklame>();
+			GameObject[] ekrani = Enumerable.Range(0, 6).Select(i => O(i == 4 ? "NoInternet" : "Ekran" + i, null, 0, 0, -6, false, 1, 1, i == 4)).ToArray();
+			GameObject noInternet = ekrani[4];
+			O("Prazno1", noInternet, 0, 0, -6, true, 15.36f, 25.6f);
+			D("OkInternetDugme", noInternet, 0, -4, 4, 2, -7);
+			D("InternetSettingsDugme", noInternet, 0, -7, 4, 2, -7);
+			noInternet.AddComponent<NoInternetEkran>();
+			O("KontrolaEkrana").AddComponent<KontrolaEkrana>().Ekrani = ekrani;
+			Telefon.Primaoci["ProveriNet2"] = new KeyValuePair<string, string>("NoInternet", "ProverioNet");
+		}
+
+		/// <summary>Arabic samples, each with digits and a lam-alef, and the flags set on each component.</summary>
+		static void Arapski()
+		{
+			GameObject gui = O("ArapskiGUI", null, 0, 6);
+			gui.AddComponent<GUIText>();
+			FixGUITextCS g = gui.AddComponent<FixGUITextCS>();
+			g.text = "\u0633\u064E\u0644\u0627\u0645 12";
+			GameObject tekst3d = O("Arapski3D", null, 0, 0);
+			tekst3d.AddComponent<TextMesh>();
+			Fix3dTextCS f = tekst3d.AddComponent<Fix3dTextCS>();
+			f.text = g.text;
+			f.tashkeel = false;
+			f.hinduNumbers = false;
+			GameObject primer = O("ArapskiPrimer", null, 0, -6);
+			primer.AddComponent<GUIText>();
+			primer.AddComponent<SetArabicTextExample>().text = "\u0633\u0644\u0627\u0645 3";
 		}
 	}
 }
