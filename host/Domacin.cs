@@ -22,6 +22,7 @@ namespace Igra
 			{ "IksOks", IksOks.Scene },
 			{ "Matematika", Matematika.Scene },
 			{ "Vocke", Vocke.Scene },
+			{ "Obuci", Obuci.Scene },
 		};
 
 		static Domacin()
