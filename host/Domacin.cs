@@ -39,8 +39,11 @@ namespace Igra
 		public readonly string Igra;
 		public string Jezik;
 
-		/// <summary>A fresh start of the game: static fields back at their start values, the data folder kept.</summary>
-		public Domacin(string igra, string podaci, string jezik = null)
+		/// <summary>
+		/// A fresh start of the game: static fields back at their start values, the data folder kept; a seed
+		/// makes Random repeatable from the first frame.
+		/// </summary>
+		public Domacin(string igra, string podaci, string jezik = null, int? seme = null)
 		{
 			if (!Igre.ContainsKey(igra)) throw new ArgumentException("Nepoznata igra: " + igra + " (" + string.Join(", ", Igre.Keys) + ")");
 			Igra = igra;
@@ -49,6 +52,7 @@ namespace Igra
 			UnityAds.Isprazni();
 			Telefon.ImaNet = false;
 			Motor.Resetuj(podaci);
+			if (seme.HasValue) UnityEngine.Random.seed = seme.Value;
 			Motor.Scene = Igre[igra];
 			Motor.UcitajScenu(0);
 			PromeniJezik(jezik ?? (igra == "Obuci" ? "0" : "local_en"));

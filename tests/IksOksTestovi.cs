@@ -52,13 +52,13 @@ namespace Igra.Tests
 		[Fact]
 		public void DvaIgracaNaizmenicnoDoPobedeSaMultiKljucevima()
 		{
-			Pokreni("IksOks");
+			Pokreni("IksOks", null, 2);
 			D.Dodirni("2PL");
 			D.Cekaj(0.1f);
 			Assert.True(Aktivan("Multi"));
 			Assert.False(Aktivan("Single"));
 			Manager2P m = O("Multi").GetComponent<Manager2P>();
-			// The turn marker shows who opens: X on this seed.
+			// The turn marker shows who opens: X on seed 2.
 			Assert.Equal("Iks", O("TurnZnak").GetComponent<Renderer>().material.name);
 			int[] potezi = { 0, 3, 1, 4, 2 };
 			for (int i = 0; i < potezi.Length; i++)

@@ -18,8 +18,7 @@ namespace Igra.Tests
 		protected Domacin Pokreni(string igra, string jezik = null, int seme = 7)
 		{
 			Motor.Izlaz.Clear();
-			D = new Domacin(igra, Podaci, jezik);
-			UnityEngine.Random.seed = seme;
+			D = new Domacin(igra, Podaci, jezik, seme);
 			return D;
 		}
 

@@ -1,5 +1,5 @@
-// Stand-in for the Android side that the scripts reach through
-// AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").
+// Stand-in for the Unity engine's Android bridge (AndroidJavaClass, AndroidJavaObject) and the Android side
+// the scripts reach through AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").
 // Every Call prints "Android: Method(args)". The network checks answer "ima"/"nema" from the host's
 // setting, the purchase always answers unpaid; the answers come with UnitySendMessage to the object and
 // method that the running scene names, at the start of the next frame as from the phone.

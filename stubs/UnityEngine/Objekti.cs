@@ -121,11 +121,9 @@ namespace UnityEngine
 		public GUIText guiText { get { return gameObject.guiText; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string tip) { return gameObject.GetComponent(tip); }
-		public void SendMessage(string metod, object vrednost) { gameObject.SendMessage(metod, vrednost); }
-		public void SendMessage(string metod, SendMessageOptions opcije) { gameObject.SendMessage(metod, opcije); }
 	}
 
-	public sealed class Transform : Component, IEnumerable
+	public sealed class Transform : Component
 	{
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
@@ -146,7 +144,6 @@ namespace UnityEngine
 		public int childCount { get { return deca.Count; } }
 		public Transform GetChild(int i) { return deca[i]; }
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
-		public IEnumerator GetEnumerator() { return deca.ToList().GetEnumerator(); }
 	}
 
 	public class Behaviour : Component
