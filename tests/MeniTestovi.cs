@@ -31,7 +31,13 @@ namespace Igra.Tests
 			Assert.Equal(3, PlayerPrefs.GetInt("tezina"));
 
 			Pokreni("Matematika");
-			Assert.True(Aktivan("DeljenjeCheck") || !Aktivan("DrugiMeni"));
+			D.Dodirni("MoreGames");
+			Assert.Equal(1, Ispisano("Android: MoreApps()"));
+			D.Dodirni("Zvuk1");
+			Assert.True(Aktivan("SOundIsOff"));
+			Pokreni("Matematika");
+			Assert.True(Aktivan("SOundIsOff") && !Aktivan("SOundIsOn"));
+			Assert.Equal(0f, AudioListener.volume);
 			D.Dodirni("Dugme1");
 			Assert.True(Aktivan("DeljenjeCheck"));
 			Assert.False(Aktivan("SabiranjeCheck"));

@@ -80,7 +80,7 @@ namespace Igra.Tests
 			foreach (string igrac in new[] { "PraviDole", "PraviGore", "PraviDoleDesno" })
 				for (int i = 0; i < 3; i++)
 				{
-					Assert.Equal(ocekivano[Menadzer().SviDelovi.Length == 0 ? 0 : Zbir()], Vidljivi().Length);
+					Assert.Equal(ocekivano[Zbir()], Vidljivi().Length);
 					Assert.Equal(11, Menadzer().Materiali.Select(m => m.mainTexture.name).Distinct().Count());
 					D.Dodirni(igrac);
 					D.Cekaj(1.5f);

@@ -43,6 +43,7 @@ namespace UnityEngine
 			korutine.Clear(); naKrajuKadra.Clear(); naPocetkuKadra.Clear();
 			kadar = 0; vreme = 0; zahtevScene = null; Ugasen = false; zadrzani.Clear();
 			Time.timeScale = 1f;
+			AudioListener.volume = 1f;
 			Input.Ocisti();
 			Camera.glavna = null;
 			Application.podaci = podaci;
