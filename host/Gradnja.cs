@@ -46,11 +46,6 @@ namespace Igra
 			return go;
 		}
 
-		public static GameObject Nadji(string ime)
-		{
-			return Motor.Objekti().FirstOrDefault(o => o.name == ime);
-		}
-
 		/// <summary>
 		/// Fills the script's fields that are still empty: an object of the field's name (made under
 		/// roditelj when the scene has none), a TextMesh, sound or particle object, or a material.
@@ -61,16 +56,14 @@ namespace Igra
 			{
 				if (f.GetValue(skripta) != null) continue;
 				Type t = f.FieldType;
-				if (t == typeof(GameObject)) f.SetValue(skripta, Nadji(f.Name) ?? O(f.Name, roditelj));
-				else if (t == typeof(Transform)) f.SetValue(skripta, (Nadji(f.Name) ?? O(f.Name, roditelj)).transform);
+				if (t == typeof(GameObject)) f.SetValue(skripta, Domacin.Nadji(f.Name) ?? O(f.Name, roditelj));
+				else if (t == typeof(Transform)) f.SetValue(skripta, (Domacin.Nadji(f.Name) ?? O(f.Name, roditelj)).transform);
 				else if (t == typeof(Material)) f.SetValue(skripta, M(f.Name));
 				else if (typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t))
-					f.SetValue(skripta, (Nadji(f.Name) ?? O(f.Name, roditelj, 0, 0, -4)).GetComponent(t));
+					f.SetValue(skripta, (Domacin.Nadji(f.Name) ?? O(f.Name, roditelj, 0, 0, -4)).GetComponent(t));
 				else if (t == typeof(Texture2D)) f.SetValue(skripta, new Texture2D { name = f.Name });
 			}
 			return skripta;
 		}
-
-		public static GameObject[] Niz(params GameObject[] o) { return o; }
 	}
 }

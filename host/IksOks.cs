@@ -33,7 +33,7 @@ namespace Igra
 			GameObject turnZnak = O("TurnZnak", gornjiMulti, 0, 9, -4);
 
 			Material linija = M("Linija"), pozadina = M("Pozadina"), selektor = M("Selektor");
-			Nadji("Pozadina").renderer.material = pozadina;
+			Domacin.Nadji("Pozadina").renderer.material = pozadina;
 			obelezi.renderer.material = selektor;
 			foreach (GameObject l in linije) l.renderer.material = linija;
 

@@ -27,8 +27,8 @@ namespace Igra
 			D("MoreGames", prvi, 0, -4, 6);
 			O("SOundIsOn", prvi, 5, -10, 0, false, 1, 1, false);
 			O("SOundIsOff", prvi, 5, -10, 0, false, 1, 1, false);
-			D("Zvuk1", Nadji("SOundIsOn"), 5, -10);
-			D("Zvuk2", Nadji("SOundIsOff"), 5, -10);
+			D("Zvuk1", Domacin.Nadji("SOundIsOn"), 5, -10);
+			D("Zvuk2", Domacin.Nadji("SOundIsOff"), 5, -10);
 			GameObject facebook = O("facebook", null, 0, 0, 0, false, 1, 1, false);
 			D("Iks", facebook, 5, 8);
 
@@ -68,9 +68,9 @@ namespace Igra
 			p.videoReklameGame = reklame;
 			p.PozadinskiZvuk = Prefab("PozadinskiZvuk");
 			p.Dugmad = tezine;
-			p.Dugme1 = Nadji("Dugme1");
-			p.TutorijalDugme = Nadji("Tutorial");
-			p.MoreDugme = Nadji("MoreGames");
+			p.Dugme1 = Domacin.Nadji("Dugme1");
+			p.TutorijalDugme = Domacin.Nadji("Tutorial");
+			p.MoreDugme = Domacin.Nadji("MoreGames");
 			Popuni(p, prvi);
 			Telefon.Primaoci["ProveriNet"] = new KeyValuePair<string, string>("Skripta", "ProverioNet");
 			Telefon.Primaoci["ProveriNet2"] = new KeyValuePair<string, string>("Skripta", "ProverioNet2");

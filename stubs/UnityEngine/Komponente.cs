@@ -97,8 +97,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public int emitovano;
-		public void Emit(int broj) { emitovano += broj; }
+		public void Emit(int broj) { }
 	}
 
 	public class Collider : Component { }
