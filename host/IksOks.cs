@@ -19,7 +19,9 @@ namespace Igra
 			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
 			Material iks = M("Iks"), oks = M("Oks"), prazno = M("PraznoPolje");
 			GameObject[] polja = Enumerable.Range(0, 9).Select(i => O("Polje" + i, null, (i % 3 - 1) * 4.5f, 3 - (i / 3) * 4.5f, 0, true, 4, 4)).ToArray();
-			GameObject[] linije = Enumerable.Range(0, 8).Select(i => O("Linija" + i, null, 0, 0, -1, false, 13, 0.6f, false)).ToArray();
+			// Strike lines: three rows, three columns (turned on their side), the two diagonals.
+			GameObject[] linije = Enumerable.Range(0, 8).Select(i => O("Linija" + i, null, i >= 3 && i < 6 ? (i - 4) * 4.5f : 0, i < 3 ? 3 - i * 4.5f : -1.5f, -1, false, 13, 0.6f, false)).ToArray();
+			for (int i = 3; i < 8; i++) linije[i].transform.rotation = Quaternion.Euler(0, 0, i == 6 ? -45 : i == 7 ? 45 : 90);
 			GameObject poruka = O("Poruka", null, 0, 0, -3, false, 1, 1, false);
 			GameObject tekstura = O("TeksturaPoruka", poruka, -3, 0, -3);
 			TextMesh porukaText = T("PorukaText", poruka, 0, 0);
