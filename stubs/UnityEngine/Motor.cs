@@ -174,14 +174,11 @@ namespace UnityEngine
 				{
 					MethodInfo mi = m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 						.FirstOrDefault(x => x.Name == metod && x.GetParameters().Length == (saVrednoscu ? 1 : 0));
-					if (mi == null && !saVrednoscu)
-						mi = m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-							.FirstOrDefault(x => x.Name == metod && x.GetParameters().Length == 1);
 					if (mi == null) continue;
 					primljeno = true;
 					Bezbedno(() =>
 					{
-						object r = mi.Invoke(m, mi.GetParameters().Length == 0 ? null : new[] { vrednost });
+						object r = mi.Invoke(m, saVrednoscu ? new[] { vrednost } : null);
 						if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
 					});
 				}
