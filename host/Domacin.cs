@@ -53,6 +53,7 @@ namespace Igra
 			Telefon.ImaNet = false;
 			Motor.Resetuj(podaci);
 			if (seme.HasValue) UnityEngine.Random.seed = seme.Value;
+			Resources.Fascikla = igra;
 			Motor.Scene = Igre[igra];
 			Motor.UcitajScenu(0);
 			PromeniJezik(jezik ?? (igra == "Obuci" ? "0" : "local_en"));

@@ -61,7 +61,7 @@ namespace Igra
 
 			GameObject parser = O("Parser", null, 0, 0, 0, false, 1, 1, false);
 			XMLParser xml = parser.AddComponent<XMLParser>();
-			GameObject[] mesta = { prvi, prvi, prvi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, noInternet, noInternet };
+			GameObject[] mesta = { prvi, prvi, prvi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi, drugi };
 			xml.Tekstovi = Enumerable.Range(0, 16).Select(i => T("Tekst" + i, mesta[i], 0, 10 - i)).ToArray();
 
 			PrviSkripta p = O("Skripta").AddComponent<PrviSkripta>();
@@ -99,6 +99,7 @@ namespace Igra
 			{
 				string kraj = (panel.name.StartsWith("Zadnji") ? "Kraj" : "") + (panel.name.EndsWith("Gore") ? "Gore" : "");
 				float y = panel.transform.position.y;
+				if (panel.name.StartsWith("Pauza")) O("PauzaPozadina" + (y < 0 ? "Dole" : "Gore"), panel, 0, y < 0 ? -6.4f : 6.4f, -6, true, 15.36f, 12.8f);
 				if (panel.name.StartsWith("Pauza")) D("DugmeContinue" + kraj, panel, -4.5f, y, 4, 2, -7);
 				D("DugmeRestart" + kraj, panel, 0, y, 4, 2, -7);
 				D("DugmeMenu" + kraj, panel, 4.5f, y, 4, 2, -7);

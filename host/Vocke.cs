@@ -91,7 +91,7 @@ namespace Igra
 			PracticeSkripta p = O("Practice").AddComponent<PracticeSkripta>();
 			p.Materiali = materiali;
 			p.PraviDole = Deo("PraviDole", null, materiali[0], 0);
-			p.PraviGore = Deo("PraviGore", null, materiali[0], 0);
+			p.PraviGore = Deo("PraviDole2", null, materiali[0], 0);
 			p.LazniDole = Enumerable.Range(0, 5).Select(i => Deo("LazniDole" + i, null, materiali[1 + i % 2], 0)).ToArray();
 			p.NevidljiviDole = Nevidljivi("NevidljiviDole", 2);
 		}

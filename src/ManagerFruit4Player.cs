@@ -699,6 +699,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 					else if(rez2[i].Contains("DugmeContinue")){
 						
 						PauzaDole.SetActive(false);
+						PauzaDugme.SetActive(true);
 						
 						Time.timeScale = 1f;
 						pauza = false;

@@ -253,6 +253,7 @@ public class PrviSkripta : MonoBehaviour
                 stanje = 1;
                 NoInternet.SetActive(false);
                 DrugiMeni.SetActive(true);
+                InternetAktivan = false;
             }
             else if (stanje == 3)
             {

@@ -86,12 +86,17 @@ namespace Igra.Tests
 			Pokreni("Matematika");
 			Assert.Equal(new[] { "Play", "Tutorial", "More games" }, new[] { Tekst("Tekst0"), Tekst("Tekst1"), Tekst("Tekst2") });
 			Assert.Equal("Watch a short video\nand unlock all the\nlevels for free", O("Parser").GetComponent<XMLParser>().Tekstovi[5].text);
+			D.Dodirni("Dugme1");
+			Assert.True(Aktivan("Tekst14") && Aktivan("Tekst15"));
+			Assert.Equal(new[] { "Difficulty", "Operations" }, new[] { Tekst("Tekst14"), Tekst("Tekst15") });
+			D.Dodirni("Katanci");
+			Assert.False(Aktivan("Tekst14") || Aktivan("Tekst15"));
 
 			Pokreni("Matematika", "local_ar");
 			XMLParser p = O("Parser").GetComponent<XMLParser>();
 			Assert.Equal(ArabicFixer.Fix("العب"), p.Tekstovi[0].text);
 			Assert.Equal(ArabicFixer.Fix("الجمع"), p.Tekstovi[10].text);
-			Assert.Equal("الضرب", p.Tekstovi[12].text);
+			Assert.Equal("الصعوبة", p.Tekstovi[14].text);
 			Assert.Equal("local_ar", PlayerPrefs.GetString("jezik"));
 		}
 
@@ -151,6 +156,9 @@ namespace Igra.Tests
 			D.Nazad();
 			Assert.False(Aktivan("NoInternet"));
 			Assert.True(Aktivan("DrugiMeni"));
+			int provera = Ispisano("Android: ProveriNet2(efesdsd)");
+			D.Cekaj(2.1f);
+			Assert.Equal(provera, Ispisano("Android: ProveriNet2(efesdsd)"));
 			D.Net(true);
 			AdColony.UcitajReklamu("YOUR_ADCOLONY_ZONE_ID");
 			D.Dodirni("Katanci");

@@ -124,6 +124,10 @@ namespace Igra.Tests
 			D.Dodirni("Pauza");
 			Assert.True(Aktivan("PauzaDole") && Aktivan("PauzaGore"));
 			Assert.False(Aktivan("Pauza"));
+			string jednacina = Tekst("Jednacina");
+			Assert.False(D.Dodirni("DugmeRez" + Tacno(1)));
+			Assert.False(D.Dodirni("DugmeRez4"));
+			Assert.Equal(jednacina, Tekst("Jednacina"));
 			D.Dodirni("DugmeContinueGore");
 			Assert.False(Aktivan("PauzaDole"));
 			D.Nazad();

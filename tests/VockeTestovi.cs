@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +14,13 @@ namespace Igra.Tests
 		static GameObject[] Vidljivi()
 		{
 			return Menadzer().SviDelovi.Where(d => d.activeInHierarchy && d.GetComponent<Renderer>().enabled).ToArray();
+		}
+
+		static XmlNodeList Xml(string jezik)
+		{
+			XmlDocument xml = new XmlDocument();
+			xml.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Vocke", "Lokalizacija", jezik + ".xml"));
+			return xml.FirstChild.ChildNodes;
 		}
 
 		static bool Preklapaju(GameObject a, GameObject b)
@@ -106,6 +115,8 @@ namespace Igra.Tests
 			D.Dodirni("PraviDole");
 			D.Nazad();
 			Assert.True(Aktivan("PauzaDole"));
+			D.Dodirni("DugmeContinue");
+			Assert.True(D.Dodirni("Pauza"));
 			D.Dodirni("DugmeRestart");
 			Assert.Equal("0", Tekst("ScoreDole"));
 			Assert.True(Aktivan("OdbrojavanjeCelo"));
@@ -134,7 +145,7 @@ namespace Igra.Tests
 				string[] rk = prava[0].Split('/');
 				Assert.True(prava[1].Split('/')[1] == rk[1] && prava[1].Split('/')[0] != rk[0]);
 				Assert.True(prava[2].Split('/')[0] == rk[0] && prava[2].Split('/')[1] != rk[1]);
-				Assert.True(D.Dodirni("PraviDole"));
+				Assert.True(D.Dodirni(i % 2 == 0 ? "PraviDole" : "PraviDole2"));
 			}
 			Assert.Equal(0, Application.loadedLevel);
 
@@ -147,21 +158,25 @@ namespace Igra.Tests
 		public void TutorialSaSlikamaPorukeIBod()
 		{
 			Pokreni("Vocke", "local_ar");
+			// Vocke's own file: steps 0-3 show nodes 0-3, steps 4 and 5 nodes 5 and 4; reversed, then wrapped at spaces.
+			XmlNodeList cvorovi = Xml("local_ar");
+			Func<int, string> obrnuto = n => new string(cvorovi[n].InnerText.Reverse().ToArray());
 			D.Scena("Tutorial");
 			D.Cekaj(0.6f);
-			Assert.Equal(new string("العب".Reverse().ToArray()), Tekst("TekstPoruke"));
-			Assert.Equal(new string("تخطى".Reverse().ToArray()), Tekst("SkipTekst"));
+			Assert.Equal(obrnuto(0), Tekst("TekstPoruke").Replace('\n', ' '));
+			Assert.Equal(obrnuto(16), Tekst("SkipTekst"));
 			D.Dodirni("Element1");
 			Assert.Equal("0", Tekst("BrojPoena"));
 			D.Cekaj(3f);
 			Assert.Equal("1", Tekst("BrojPoena"));
+			Assert.Equal(obrnuto(1), Tekst("TekstPoruke").Replace('\n', ' '));
 			Assert.False(Aktivan("SviElementi"));
-			for (int i = 2; i <= 5; i++)
+			foreach (int n in new[] { 2, 3, 5, 4 })
 			{
 				D.Dodirni("PozadinaUspravna");
 				Assert.Equal(2, Application.loadedLevel);
+				Assert.Equal(obrnuto(n), Tekst("TekstPoruke").Replace('\n', ' '));
 			}
-			Assert.Equal(new string("سهل".Reverse().ToArray()), Tekst("TekstPoruke"));
 			D.Dodirni("PozadinaUspravna");
 			Assert.Equal(PrviSkripta.KojaScena, Application.loadedLevel);
 		}

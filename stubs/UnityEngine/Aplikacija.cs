@@ -85,12 +85,16 @@ namespace UnityEngine
 
 	public static class Resources
 	{
+		/// <summary>The running game's own folder under Resources, looked in first (each game is its own build).</summary>
+		public static string Fascikla = "";
+
 		public static Object Load(string putanja)
 		{
-			string osnova = Path.Combine(System.AppContext.BaseDirectory, "Resources", putanja);
-			foreach (string nastavak in new[] { ".xml", ".txt" })
-				if (File.Exists(osnova + nastavak))
-					return new TextAsset { name = Path.GetFileName(putanja), text = File.ReadAllText(osnova + nastavak) };
+			string koren = Path.Combine(System.AppContext.BaseDirectory, "Resources");
+			foreach (string osnova in new[] { Path.Combine(koren, Fascikla, putanja), Path.Combine(koren, putanja) })
+				foreach (string nastavak in new[] { ".xml", ".txt" })
+					if (File.Exists(osnova + nastavak))
+						return new TextAsset { name = Path.GetFileName(putanja), text = File.ReadAllText(osnova + nastavak) };
 			return new Texture2D { name = putanja };
 		}
 
