@@ -22,6 +22,12 @@ namespace Igra
 			return go;
 		}
 
+		/// <summary>A backing over the whole screen (the camera's 15.36 x 25.6 view) that takes the touches behind it.</summary>
+		public static GameObject Pozadina(string ime, GameObject roditelj = null, float z = 5)
+		{
+			return O(ime, roditelj, 0, 0, z, true, 15.36f, 25.6f);
+		}
+
 		/// <summary>A button: in front at z -5 unless told otherwise, with a collider.</summary>
 		public static GameObject D(string ime, GameObject roditelj, float x, float y, float sx = 2, float sy = 1.5f, float z = -5)
 		{

@@ -16,7 +16,7 @@ namespace Igra
 
 		static void Igra()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			Material iks = M("Iks"), oks = M("Oks"), prazno = M("PraznoPolje");
 			GameObject[] polja = Enumerable.Range(0, 9).Select(i => O("Polje" + i, null, (i % 3 - 1) * 4.5f, 3 - (i / 3) * 4.5f, 0, true, 4, 4)).ToArray();
 			// Strike lines: three rows, three columns (turned on their side), the two diagonals.
@@ -43,7 +43,7 @@ namespace Igra
 			GameObject start = O("StartObject");
 			D("Teme", null, -5.5f, 11.5f);
 			GameObject meni = O("TemeMeni", null, 0, 0, -6);
-			O("TemePozadina", meni, 0, 0, -6, true, 15.36f, 25.6f);
+			Pozadina("TemePozadina", meni, -6);
 			GameObject[] teme = Enumerable.Range(1, 8).Select(i => D("Tema" + i, meni, (i - 1) % 2 * 6 - 3, 8 - (i - 1) / 2 * 4.5f, 4, 3, -7)).ToArray();
 			GameObject katanci = O("Katanci", meni, 0, 0, -8);
 			foreach (GameObject t in teme.Skip(2)) O("Katanac", katanci, t.transform.position.x, t.transform.position.y, -8);

@@ -18,7 +18,7 @@ namespace Igra
 
 		static void Meni()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			GameObject prvi = O("PrviMeni");
 			GameObject drugi = O("DrugiMeni", null, 0, 0, 0, false, 1, 1, false);
 			O("Logo", null, 0, 8);
@@ -43,16 +43,16 @@ namespace Igra
 			D("Katanci", drugi, 4, 4, 2, 2);
 
 			GameObject noInternet = O("NoInternet", null, 0, 0, -7, false, 1, 1, false);
-			O("NoInternetPozadina", noInternet, 0, 0, -7, true, 15.36f, 25.6f);
+			Pozadina("NoInternetPozadina", noInternet, -7);
 			D("InOKDugme", noInternet, -3, -4, 3, 2, -8);
 			D("InWifiDugme", noInternet, 0, -7, 3, 2, -8);
 			D("InXDugme", noInternet, 5, 6, 2, 2, -8);
 			GameObject watch = O("WatchEkran", null, 0, 0, -7, false, 1, 1, false);
-			O("WatchPozadina", watch, 0, 0, -7, true, 15.36f, 25.6f);
+			Pozadina("WatchPozadina", watch, -7);
 			D("WatchDugme", watch, 0, -4, 4, 2, -8);
 			D("WXDugme", watch, 5, 6, 2, 2, -8);
 			GameObject offers = O("OffersEkran", null, 0, 0, -7, false, 1, 1, false);
-			O("OffersPozadina", offers, 0, 0, -7, true, 15.36f, 25.6f);
+			Pozadina("OffersPozadina", offers, -7);
 			D("OfOKDugme", offers, -3, -4, 3, 2, -8);
 			D("OFXDugme", offers, 5, 6, 2, 2, -8);
 
@@ -79,7 +79,7 @@ namespace Igra
 		/// <summary>The race: the lower player (answers 1-3) below, the upper one (4-6) above.</summary>
 		static void Trka()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			GameObject mathDole = O("MathDole", null, 0, -6), mathGore = O("MathGore", null, 0, 6);
 			GameObject dugmici = O("DugmiciSveMath", null, 0, 0, 0, false, 1, 1, false);
 			GameObject[] dugmad = Enumerable.Range(1, 6).Select(i => D("DugmeRez" + i, dugmici, ((i - 1) % 3 - 1) * 4.5f, i < 4 ? -9 : 9, 4, 3)).ToArray();
@@ -119,7 +119,7 @@ namespace Igra
 
 		static void Tutorial()
 		{
-			O("PozadinaUspravna", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("PozadinaUspravna");
 			GameObject pitanje = O("Pitanje", null, 0, -6);
 			T("TekstPitanja", pitanje, 0, -4, "2 + 3");
 			D("DugmeRez2", pitanje, 0, -9, 4, 3);

@@ -17,7 +17,7 @@ namespace Igra
 
 		static void Meni()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			D("DugmePlay", null, 0, 0, 6, 2);
 			D("DugmeMore", null, 0, -4, 6, 2);
 			D("MakeMe", null, 0, -8, 6, 2);
@@ -26,7 +26,7 @@ namespace Igra
 
 		static void Igra()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			string[] delovi = { "Ruka", "Noge", "Plast", "Trup", "Torzo", "Glava", "Ruka2" };
 			GameObject lik = O("Lik");
 			GlavnaSkripta g = O("GlavnaSkripta").AddComponent<GlavnaSkripta>();
@@ -44,7 +44,7 @@ namespace Igra
 			g.dugmici = new[] { D("DugmeSound", desno, 3, 11), D("DugmeSoundoff", desno, 3, 11) };
 			g.MakeMe = D("MakeMe", null, -3, 11);
 			GameObject meni = O("InterfejsMeni", null, 0, 0, -6, false, 1, 1, false);
-			O("MeniPozadina", meni, 0, 0, -6, true, 15.36f, 25.6f);
+			Pozadina("MeniPozadina", meni, -6);
 			string[] opcije = { "Share", "SaveImage", "Wallpaper", "Contact", "StartOver", "Close" };
 			g.Tekstovi = opcije.Select((o, i) => { D(o, meni, 0, 7.5f - i * 3, 8, 2, -7); return T(o + "Tekst", meni, 0, 7.5f - i * 3); }).ToArray();
 			g.InterfejsLevo = levo; g.InterfejsDesno = desno; g.InterfejsMeni = meni;

@@ -54,7 +54,7 @@ namespace Igra
 			m.NevidljiviDole = Nevidljivi("NevidljiviDole", 2);
 			m.PauzaDugme = D("Pauza", null, 6.5f, 0, 1.5f, 1.5f);
 			GameObject pauzaDole = O("PauzaDole", null, 0, 0, -6, false, 1, 1, false);
-			O("PauzaPozadina", pauzaDole, 0, 0, -6, true, 15.36f, 25.6f);
+			Pozadina("PauzaPozadina", pauzaDole, -6);
 			D("DugmeContinue", pauzaDole, 0, 3, 5, 2, -7);
 			D("DugmeRestart", pauzaDole, 0, 0, 5, 2, -7);
 			D("DugmeMenu", pauzaDole, 0, -3, 5, 2, -7);
@@ -86,7 +86,7 @@ namespace Igra
 
 		static void Practice()
 		{
-			O("Pozadina", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("Pozadina");
 			Material[] materiali = Enumerable.Range(0, 3).Select(i => M("Materijal" + i)).ToArray();
 			PracticeSkripta p = O("Practice").AddComponent<PracticeSkripta>();
 			p.Materiali = materiali;
@@ -98,7 +98,7 @@ namespace Igra
 
 		static void Tutorial()
 		{
-			O("PozadinaUspravna", null, 0, 0, 5, true, 15.36f, 25.6f);
+			Pozadina("PozadinaUspravna");
 			GameObject svi = O("SviElementi");
 			Tutorial t = O("Tutorial").AddComponent<Tutorial>();
 			t.Glavni = O("Glavni", svi, 0, 2, -1);
@@ -122,7 +122,7 @@ namespace Igra
 			O("Reklame").AddComponent<VideoReklame>();
 			GameObject[] ekrani = Enumerable.Range(0, 6).Select(i => O(i == 4 ? "NoInternet" : "Ekran" + i, null, 0, 0, -6, false, 1, 1, i == 4)).ToArray();
 			GameObject noInternet = ekrani[4];
-			O("Prazno1", noInternet, 0, 0, -6, true, 15.36f, 25.6f);
+			Pozadina("Prazno1", noInternet, -6);
 			D("OkInternetDugme", noInternet, 0, -4, 4, 2, -7);
 			D("InternetSettingsDugme", noInternet, 0, -7, 4, 2, -7);
 			noInternet.AddComponent<NoInternetEkran>();

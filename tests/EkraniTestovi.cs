@@ -6,8 +6,6 @@ namespace Igra.Tests
 {
 	public class EkraniTestovi : Pomoc
 	{
-		const string Pitanje = "Android: ProveriNet2(efesdsd)";
-
 		[Fact]
 		public void BezNetaPitaSvakeDveSekundePaEkranPet()
 		{

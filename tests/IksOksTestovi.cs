@@ -67,7 +67,7 @@ namespace Igra.Tests
 				Assert.Equal(i % 2, m.Stanje[potezi[i]]);
 				if (i < 4) Assert.Equal(i % 2 == 0 ? "Oks" : "Iks", O("TurnZnak").GetComponent<Renderer>().material.name);
 			}
-						Assert.True(Aktivan("Linija0"));
+			Assert.True(Aktivan("Linija0"));
 			Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaXMulti"));
 			Assert.Equal("1", Tekst("RezultatXMulti"));
 

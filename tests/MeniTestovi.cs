@@ -51,9 +51,9 @@ namespace Igra.Tests
 			D.Dodirni("Katanci");
 			Assert.True(Aktivan("NoInternet"));
 			Assert.False(Aktivan("DrugiMeni"));
-			int provera = Ispisano("Android: ProveriNet2(efesdsd)");
+			int provera = Ispisano(Pitanje);
 			D.Cekaj(2.1f);
-			Assert.True(Ispisano("Android: ProveriNet2(efesdsd)") > provera);
+			Assert.True(Ispisano(Pitanje) > provera);
 		}
 
 		[Fact]
@@ -156,9 +156,9 @@ namespace Igra.Tests
 			D.Nazad();
 			Assert.False(Aktivan("NoInternet"));
 			Assert.True(Aktivan("DrugiMeni"));
-			int provera = Ispisano("Android: ProveriNet2(efesdsd)");
+			int provera = Ispisano(Pitanje);
 			D.Cekaj(2.1f);
-			Assert.Equal(provera, Ispisano("Android: ProveriNet2(efesdsd)"));
+			Assert.Equal(provera, Ispisano(Pitanje));
 			D.Net(true);
 			AdColony.UcitajReklamu("YOUR_ADCOLONY_ZONE_ID");
 			D.Dodirni("Katanci");

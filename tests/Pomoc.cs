@@ -14,6 +14,8 @@ namespace Igra.Tests
 	{
 		protected readonly string Podaci = Path.Combine(Path.GetTempPath(), "igra-test-" + Guid.NewGuid().ToString("N"));
 		protected Domacin D;
+		/// <summary>The no-internet poll's question to the phone.</summary>
+		protected const string Pitanje = "Android: ProveriNet2(efesdsd)";
 
 		protected Domacin Pokreni(string igra, string jezik = null, int seme = 7)
 		{

@@ -102,10 +102,15 @@ namespace UnityEngine
 		static void Pozovi(MonoBehaviour m, string metod)
 		{
 			MethodInfo mi = m.GetType().GetMethod(metod, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (mi == null) return;
+			if (mi != null) Izvrsi(m, mi, null);
+		}
+
+		/// <summary>Runs a script's method; one that returns an IEnumerator runs on as a coroutine.</summary>
+		static void Izvrsi(MonoBehaviour m, MethodInfo mi, object[] argumenti)
+		{
 			Bezbedno(() =>
 			{
-				object r = mi.Invoke(m, null);
+				object r = mi.Invoke(m, argumenti);
 				if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
 			});
 		}
@@ -176,11 +181,7 @@ namespace UnityEngine
 						.FirstOrDefault(x => x.Name == metod && x.GetParameters().Length == (saVrednoscu ? 1 : 0));
 					if (mi == null) continue;
 					primljeno = true;
-					Bezbedno(() =>
-					{
-						object r = mi.Invoke(m, saVrednoscu ? new[] { vrednost } : null);
-						if (r is IEnumerator) m.StartCoroutine((IEnumerator)r);
-					});
+					Izvrsi(m, mi, saVrednoscu ? new[] { vrednost } : null);
 				}
 			}
 			if (!primljeno && opcije == SendMessageOptions.RequireReceiver)

@@ -97,14 +97,14 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static bool Kutija(Collider c, out Vector3 min, out Vector3 max)
+		static void Kutija(Collider c, out Vector3 min, out Vector3 max)
 		{
 			Vector3 p = c.transform.position, s = c.transform.localScale;
 			Vector3 pola = new Vector3(Mathf.Abs(s.x) / 2, Mathf.Abs(s.y) / 2, Mathf.Abs(s.z) / 2);
 			min = p - pola; max = p + pola;
-			return c.gameObject.activeInHierarchy;
 		}
 
+		/// <summary>The colliders of the active objects.</summary>
 		static System.Collections.Generic.IEnumerable<Collider> Sudari()
 		{
 			return Motor.Objekti().Where(o => o.activeInHierarchy).SelectMany(o => o.komponente.OfType<Collider>());
@@ -118,7 +118,7 @@ namespace UnityEngine
 			foreach (Collider c in Sudari())
 			{
 				Vector3 min, max;
-				if (!Kutija(c, out min, out max)) continue;
+				Kutija(c, out min, out max);
 				if (ray.origin.x < min.x || ray.origin.x > max.x || ray.origin.y < min.y || ray.origin.y > max.y) continue;
 				float d = min.z - ray.origin.z;
 				if (max.z < ray.origin.z || d > distance) continue;
@@ -133,7 +133,7 @@ namespace UnityEngine
 			foreach (Collider c in Sudari())
 			{
 				Vector3 min, max;
-				if (!Kutija(c, out min, out max)) continue;
+				Kutija(c, out min, out max);
 				float dx = System.Math.Max(min.x - centar.x, System.Math.Max(0, centar.x - max.x));
 				float dy = System.Math.Max(min.y - centar.y, System.Math.Max(0, centar.y - max.y));
 				float dz = System.Math.Max(min.z - centar.z, System.Math.Max(0, centar.z - max.z));
