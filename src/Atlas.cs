@@ -33,8 +33,8 @@ public class Atlas : MonoBehaviour {
 		uvv4.x = x1*(1/Tiles);
 		uvv4.y = y2*(1/Tiles);
 		
-		Mesh ms =  new Mesh();
-		MeshFilter ss = new MeshFilter();
+		Mesh ms;
+		MeshFilter ss;
 		ss = (MeshFilter)gameObject.GetComponent("MeshFilter");
 		ms = ss.mesh;
 		

@@ -73,7 +73,7 @@ public class GlavnaSkripta : MonoBehaviour {
 	void Start () {
 		// Sound state is read from PrviMeni and the matching on or off button is the only one
 		// shown.
-		if(PrviMeni.sound){AudioListener.volume = 100; dugmici[0].SetActive(true); dugmici[1].SetActive(false);}
+		if(PrviMeni.sound){AudioListener.volume = 1; dugmici[0].SetActive(true); dugmici[1].SetActive(false);}
 		else{AudioListener.volume = 0; dugmici[1].SetActive(true); dugmici[0].SetActive(false);}
 		StartCoroutine(Lokalizuj());
 	}
@@ -221,7 +221,7 @@ public class GlavnaSkripta : MonoBehaviour {
 					}
 					
 					//Click ON music
-					if(rez2 == "DugmeSoundoff"){PrviMeni.sound = true;AudioListener.volume = 100; PlayerPrefs.SetInt("zvuk",1); dugmici[0].SetActive(true); dugmici[1].SetActive(false); }
+					if(rez2 == "DugmeSoundoff"){PrviMeni.sound = true;AudioListener.volume = 1; PlayerPrefs.SetInt("zvuk",1); dugmici[0].SetActive(true); dugmici[1].SetActive(false); }
 					
 					//Click OFF music
 					if(rez2 == "DugmeSound"){PrviMeni.sound = false;AudioListener.volume = 0;PlayerPrefs.SetInt("zvuk",0); dugmici[1].SetActive(true); dugmici[0].SetActive(false); }

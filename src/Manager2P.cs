@@ -114,6 +114,8 @@ public class Manager2P : MonoBehaviour
 	/// </summary>
 	IEnumerator SacekajIResetuj(float t, int rez)
 	{
+		// Blocks board clicks until Resetuj, so the finished board can't be scored again.
+		KrajIgre = true;
 		switch (rez){
 		case 1:
 			// The leading spaces keep the left-aligned word clear of the mark shown on
@@ -210,6 +212,7 @@ public class Manager2P : MonoBehaviour
 	/// </summary>
 	void Unesi(int polje, int igrac)
 	{//igrac-koji je igrac, tip polje-koje je polje kliknuto 
+		if(KrajIgre) return;
 		
 		if(igrac==0){
 			Stanje[polje]=0;
@@ -255,6 +258,7 @@ public class Manager2P : MonoBehaviour
 			}
 		}
 					brojPoteza = 0;
+					KrajIgre = false;
 	
 	Rezultati[0].text = brojPobedaX.ToString();
 	Rezultati[1].text = brojPobedaO.ToString();

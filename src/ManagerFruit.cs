@@ -478,7 +478,8 @@ void GenerishiNovi(int donjaGranica,int gornjagranica)
 	if(i==1)
 			{
 
-				p=UnityEngine.Random.Range(donjaGranica,gornjagranica+1);
+				// p leaves room for an r of at least the lower bound.
+				p=UnityEngine.Random.Range(donjaGranica,gornjagranica-donjaGranica+1);
 				// The upper bound is reduced by p so the sum cannot exceed the range's upper
 				// bound. For example, with range 0 to 10 and p=7, r lies in 0 to 3 and the sum is
 				// at most 10.

@@ -344,6 +344,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 			else if(poceo){// Smo u igri
 				
 				pauza = true;
+				Time.timeScale = 0f;
 				
 				PauzaDugme.SetActive(false);
 				
@@ -415,10 +416,10 @@ public class ManagerFruit4Player : MonoBehaviour {
 			else if(PogodioDoleDesno){
 				
 				
-				PraviDole.transform.rotation = Quaternion.Lerp(PraviDole.transform.rotation, PauzaDole.transform.rotation, 0.2f);
-				PraviGore.transform.rotation = Quaternion.Lerp(PraviGore.transform.rotation, PauzaDole.transform.rotation, 0.2f);
-				PraviDoleDesno.transform.rotation = Quaternion.Lerp(PraviDoleDesno.transform.rotation, PauzaDole.transform.rotation, 0.2f);
-				PraviGoreDesno.transform.rotation = Quaternion.Lerp(PraviGoreDesno.transform.rotation, PauzaDole.transform.rotation, 0.2f);
+				PraviDole.transform.rotation = Quaternion.Lerp(PraviDole.transform.rotation, PauzaDole.transform.rotation, rotacijaPogodio);
+				PraviGore.transform.rotation = Quaternion.Lerp(PraviGore.transform.rotation, PauzaDole.transform.rotation, rotacijaPogodio);
+				PraviDoleDesno.transform.rotation = Quaternion.Lerp(PraviDoleDesno.transform.rotation, PauzaDole.transform.rotation, rotacijaPogodio);
+				PraviGoreDesno.transform.rotation = Quaternion.Lerp(PraviGoreDesno.transform.rotation, PauzaDole.transform.rotation, rotacijaPogodio);
 				
 				
 			}
@@ -481,7 +482,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 			
 			
 			
-			if(Input.GetMouseButtonDown(i)){
+			if(Input.GetTouch(i).phase == TouchPhase.Began){
 				
 				
 				// The name hit at press time is kept per touch index (up to 20) so the release can
@@ -571,7 +572,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 				
 			}
 			
-			if(Input.GetMouseButtonUp(i)){
+			if(Input.GetTouch(i).phase == TouchPhase.Ended){
 				if(rez[i] != string.Empty){
 					
 				if(rez[i].Contains("Dugme")){
@@ -580,7 +581,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 						
 					}
 					
-					rez2[i] = RaycastFunct(Input.mousePosition);
+					rez2[i] = RaycastFunct(Input.touches[i].position);
 					
 					
 					// Release actions fire only if press and release hit the same object, so
@@ -600,7 +601,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 						
 						// Decoys are shared by the whole upper or lower half, so the left or right
 						// player is chosen by which side of the screen the release falls on.
-						if(Input.mousePosition.x < Screen.width/2){
+						if(Input.touches[i].position.x < Screen.width/2){
 							
 							
 							// A penalty never takes a score below 0.
@@ -642,7 +643,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 						PromashioZvuk.Play();
 						
 						
-						if(Input.mousePosition.x < Screen.width/2){
+						if(Input.touches[i].position.x < Screen.width/2){
 							
 							if(brojPoenaGore > 0)brojPoenaGore --;
 							
@@ -692,6 +693,7 @@ public class ManagerFruit4Player : MonoBehaviour {
 					else if(rez2[i] == "Pauza" && poceo){
 						
 						pauza = true;
+						Time.timeScale = 0f;
 						PauzaDole.SetActive(true);
 						
 					}

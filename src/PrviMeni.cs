@@ -29,7 +29,7 @@ public class PrviMeni : MonoBehaviour {
 		}
 
 		if(sound){
-			AudioListener.volume=100;
+			AudioListener.volume=1;
 		}
 		else
 		{

@@ -68,10 +68,12 @@ namespace Igra.Tests
 				if (i < 4) Assert.Equal(i % 2 == 0 ? "Oks" : "Iks", O("TurnZnak").GetComponent<Renderer>().material.name);
 			}
 			Assert.True(Aktivan("Linija0"));
+			// A tap on an empty cell during the message neither marks it nor counts the win again.
+			D.Dodirni("Polje8");
+			Assert.Equal(-1, m.Stanje[8]);
+			D.Cekaj(2.1f);
 			Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaXMulti"));
 			Assert.Equal("1", Tekst("RezultatXMulti"));
-
-			D.Cekaj(2.1f);
 			D.Dodirni("1PL");
 			Assert.True(Aktivan("Single"));
 			Assert.False(Aktivan("Multi"));

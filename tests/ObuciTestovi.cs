@@ -15,6 +15,7 @@ namespace Igra.Tests
 		{
 			Pokreni("Obuci");
 			Assert.Equal(0, Ispisano("Android: OceniIgricu()"));
+			Assert.Equal(1f, AudioListener.volume);
 			PlayerPrefs.SetInt("zvuk", 0);
 			Pokreni("Obuci");
 			Assert.Equal(0f, AudioListener.volume);
@@ -30,6 +31,8 @@ namespace Igra.Tests
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.True(Aktivan("DugmeSoundoff"));
 			Assert.False(Aktivan("DugmeSound"));
+			D.Dodirni("DugmeSoundoff");
+			Assert.Equal(1f, AudioListener.volume);
 			D.Scena("Meni");
 			D.Nazad();
 			Assert.Equal(1, Ispisano("Android: SmartWall()"));

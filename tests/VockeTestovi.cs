@@ -110,16 +110,46 @@ namespace Igra.Tests
 			D.Dodirni("Pauza");
 			Assert.True(Aktivan("PauzaDole"));
 			Assert.False(D.Dodirni("PraviDole"));
+			// Game time stands still while paused.
+			float vreme = Time.time;
+			D.Cekaj(1f);
+			Assert.Equal(vreme, Time.time);
 			D.Dodirni("DugmeContinue");
 			Assert.False(Aktivan("PauzaDole"));
 			D.Dodirni("PraviDole");
 			D.Nazad();
 			Assert.True(Aktivan("PauzaDole"));
+			Assert.Equal(0f, Time.timeScale);
 			D.Dodirni("DugmeContinue");
+			Assert.Equal(1f, Time.timeScale);
 			Assert.True(D.Dodirni("Pauza"));
 			D.Dodirni("DugmeRestart");
 			Assert.Equal("0", Tekst("ScoreDole"));
 			Assert.True(Aktivan("OdbrojavanjeCelo"));
+		}
+
+		static Touch Prst(TouchPhase faza, Vector3 gde)
+		{
+			Vector3 t = Camera.main.WorldToScreenPoint(gde);
+			return new Touch { phase = faza, position = new Vector2(t.x, t.y) };
+		}
+
+		[Fact]
+		public void IstovremeniPrstiSvakiZaSvojUgao()
+		{
+			URundu(1);
+			// A finger rests on the left half while a second one plays: its press scores, its release is judged where it lifts.
+			Touch odmara = Prst(TouchPhase.Stationary, new Vector3(-7, 0, 0));
+			Input.Prsti(odmara, Prst(TouchPhase.Began, O("PraviGoreDesno").transform.position));
+			Motor.Kadar();
+			Assert.Equal("1", Tekst("ScoreGoreDesno"));
+			D.Cekaj(1.5f);
+			Vector3 lazni = Vidljivi().First(d => d.name.Contains("LazniGore") && d.transform.position.x > 0).transform.position;
+			Input.Prsti(odmara, Prst(TouchPhase.Began, lazni));
+			Motor.Kadar();
+			Input.Prsti(odmara, Prst(TouchPhase.Ended, lazni));
+			Motor.Kadar();
+			Assert.Equal("0", Tekst("ScoreGoreDesno"));
 		}
 
 		[Fact]
