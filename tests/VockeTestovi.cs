@@ -128,11 +128,7 @@ namespace Igra.Tests
 			Assert.True(Aktivan("OdbrojavanjeCelo"));
 		}
 
-		static Touch Prst(TouchPhase faza, Vector3 gde)
-		{
-			Vector3 t = Camera.main.WorldToScreenPoint(gde);
-			return new Touch { phase = faza, position = new Vector2(t.x, t.y) };
-		}
+		static Touch Prst(TouchPhase faza, Vector3 gde) { return Input.Prst(faza, Camera.main.WorldToScreenPoint(gde)); }
 
 		[Fact]
 		public void IstovremeniPrstiSvakiZaSvojUgao()

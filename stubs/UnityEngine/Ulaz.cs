@@ -14,36 +14,30 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A tap is a press frame and a release frame at one screen point, for the mouse and touch 0.
-	/// Several fingers in one frame (Prsti) are the touches; the mouse follows the first, as on a phone.
+	/// A tap is a press frame and a release frame of one finger at one screen point; Prsti puts several
+	/// fingers in one frame. The mouse follows the first finger, as on a phone.
 	/// </summary>
 	public static class Input
 	{
-		static bool dole, gore, nazad;
+		static bool nazad;
 		static Vector3 tacka;
-		static Touch[] prsti;
+		static Touch[] prsti = new Touch[0];
 
-		public static void Pritisni(Vector3 t) { dole = true; tacka = t; }
-		public static void Pusti(Vector3 t) { gore = true; tacka = t; }
-		public static void Prsti(params Touch[] t)
-		{
-			prsti = t; tacka = t[0].position;
-			dole = t[0].phase == TouchPhase.Began; gore = t[0].phase == TouchPhase.Ended;
-		}
+		public static void Pritisni(Vector3 t) { Prsti(Prst(TouchPhase.Began, t)); tacka = t; }
+		public static void Pusti(Vector3 t) { Prsti(Prst(TouchPhase.Ended, t)); tacka = t; }
+		public static void Prsti(params Touch[] t) { prsti = t; tacka = t[0].position; }
+		public static Touch Prst(TouchPhase faza, Vector3 t) { return new Touch { phase = faza, position = new Vector2(t.x, t.y) }; }
 		public static void Nazad() { nazad = true; }
-		internal static void Ocisti() { dole = gore = nazad = false; prsti = null; }
+		internal static void Ocisti() { nazad = false; prsti = new Touch[0]; }
 
+		static bool Prvi(TouchPhase faza) { return prsti.Length > 0 && prsti[0].phase == faza; }
 		public static Vector3 mousePosition { get { return tacka; } }
-		public static bool GetMouseButtonDown(int dugme) { return dugme == 0 && dole; }
-		public static bool GetMouseButtonUp(int dugme) { return dugme == 0 && gore; }
+		public static bool GetMouseButtonDown(int dugme) { return dugme == 0 && Prvi(TouchPhase.Began); }
+		public static bool GetMouseButtonUp(int dugme) { return dugme == 0 && Prvi(TouchPhase.Ended); }
 		public static bool GetKeyUp(KeyCode k) { return k == KeyCode.Escape && nazad; }
-		public static int touchCount { get { return prsti != null ? prsti.Length : dole || gore ? 1 : 0; } }
-		public static Touch GetTouch(int i)
-		{
-			if (prsti != null) return prsti[i];
-			return new Touch { phase = dole ? TouchPhase.Began : TouchPhase.Ended, position = new Vector2(tacka.x, tacka.y) };
-		}
-		public static Touch[] touches { get { return prsti ?? (touchCount == 0 ? new Touch[0] : new[] { GetTouch(0) }); } }
+		public static int touchCount { get { return prsti.Length; } }
+		public static Touch GetTouch(int i) { return prsti[i]; }
+		public static Touch[] touches { get { return prsti; } }
 	}
 
 	public static class Screen
